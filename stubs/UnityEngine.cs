@@ -79,7 +79,7 @@ namespace UnityEngine
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            velocity = velocity + force;
+            velocity += force;
         }
     }
 
